@@ -73,13 +73,12 @@ public class StateMachine :MonoBehaviour
 
     public bool MoveSequenceForward(){
         currentIndex++;
-        if (currentIndex < (stateSequence.Length))
+        if (currentIndex < (stateSequence.Length) && ChangeState(stateSequence[currentIndex]))
         {
-            return ChangeState(stateSequence[currentIndex]);
+            return true;
         }
         else
         {
-            // Undo the step past the last entry so the index stays on the final state.
             currentIndex--;
             return false;
         }
@@ -87,13 +86,12 @@ public class StateMachine :MonoBehaviour
         
     public bool MoveSequenceBackward(){
         currentIndex--;
-        if (currentIndex >= 0)
+        if (currentIndex >= 0 && ChangeState(stateSequence[currentIndex]))
         {
-            return ChangeState(stateSequence[currentIndex]);
+            return true;
         }
         else
         {
-            // Undo the step below zero so the index stays at the first entry.
             currentIndex++;
             return false;
         }

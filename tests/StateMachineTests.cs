@@ -22,10 +22,16 @@ public class StateMachineTests
         Engine.EndFrame();
         Assert.Same(a, machine.State);
         Assert.False(machine.MoveSequenceBackward());
+        machine.Active = false;
+        Assert.False(machine.MoveSequenceForward());
+        machine.Active = true;
         machine.MoveSequenceForward();
         machine.MoveSequenceForward();
         Assert.False(machine.MoveSequenceForward());
         Assert.Same(c, machine.State);
+        machine.Active = false;
+        Assert.False(machine.MoveSequenceBackward());
+        machine.Active = true;
         machine.MoveSequenceBackward();
         machine.MoveSequenceBackward();
         Assert.Same(a, machine.State);
@@ -42,7 +48,5 @@ public class StateMachineTests
         b.onEnter.AddListener(() => seen.Add(machine.State));
         Assert.True(machine.ChangeState(b));
         Assert.Equal(new[] { a, b }, seen);
-        machine.Active = false;
-        Assert.False(machine.ChangeState(a));
     }
 }
