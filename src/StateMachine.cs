@@ -73,7 +73,7 @@ public class StateMachine :MonoBehaviour
 
     public bool MoveSequenceForward(){
         currentIndex++;
-        if (currentIndex < (stateSequence.Length) && ChangeState(stateSequence[currentIndex]))
+        if (currentIndex < stateSequence.Length && ChangeState(stateSequence[currentIndex]))
         {
             return true;
         }
